@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+
+namespace zenvoVik.Csv
+{
+    internal class Base
+    {
+        public void getColList(string[] values, List<string> lists)
+        {
+            lists.AddRange(values);
+
+            for (int i = 0; i < lists.Count; i++)
+            {
+                if (lists[i] != string.Empty && lists[i].TrimStart().ToString().ToCharArray()[0] == '\"')
+                {
+                    while (lists[i].TrimEnd().ToString().ToCharArray()[lists[i].TrimEnd().ToString().Length - 1] != '\"')
+                    {
+                        lists[i] += "," + lists[i + 1];
+                        lists.RemoveAt(i + 1);
+                    }
+
+                }
+                lists[i] = lists[i].Trim('\"');
+            }
+        }
+    }
+}
