@@ -12,5 +12,15 @@ namespace zenvoVik.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DataSource=localhost;Port=3050;Database=/var/lib/firebird/3.0/data/zenvovik_tanka.fdb;User=ZENVOVIK;Password=zenvovik;Charset=UTF8")]
+        public string TankaDatabase
+        {
+            get
+            {
+                return ((string)(this["TankaDatabase"]));
+            }
+        }
     }
 }

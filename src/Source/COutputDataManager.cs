@@ -5,8 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using zenvoVik.Data;
 using zenvoVik.Header;
-using zenvoVik.Header.ComboBoxEnum;
-using zenvoVik.Header.DumpTruckEnum;
+using static zenvoVik.Header.ComboBoxEnum;
+using static zenvoVik.Header.DumpTruckEnum;
 using zenvoVik.Library_Quasatia.BCD;
 using zenvoVik.Library_Quasatia.LMath;
 

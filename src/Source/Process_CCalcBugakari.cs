@@ -268,6 +268,7 @@ namespace zenvoVik.Source
             if (did)
             {
                 if (syobun_himoku == ComboBoxEnum.TSyobunHimoku.shNothing ||
+                    syobun_himoku == ComboBoxEnum.TSyobunHimoku.shTekkin ||
                     syobun_himoku == ComboBoxEnum.TSyobunHimoku.shMukin)
                 {
                     switch (unpan_syubetsu)
@@ -307,6 +308,7 @@ namespace zenvoVik.Source
             else
             {
                 if (syobun_himoku == ComboBoxEnum.TSyobunHimoku.shNothing ||
+                    syobun_himoku == ComboBoxEnum.TSyobunHimoku.shTekkin ||
                     syobun_himoku == ComboBoxEnum.TSyobunHimoku.shMukin)
                 {
                     switch (unpan_syubetsu)
