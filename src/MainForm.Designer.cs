@@ -53,6 +53,7 @@ namespace zenvoVik
             this.columnRank = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnKikaku = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnDistance = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.columnDirection = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnUnpanhi = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnSyobunhi = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -375,6 +376,8 @@ namespace zenvoVik
             // 
             // columnDistance
             // 
+            dataGridViewCellStyle1.Format = "0.0";
+            this.columnDistance.DefaultCellStyle = dataGridViewCellStyle1;
             this.columnDistance.HeaderText = "距離";
             this.columnDistance.Name = "columnDistance";
             this.columnDistance.Width = 60;

@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
-using System.Text.Json;
 using FirebirdSql.Data.FirebirdClient;
 using zenvoVik.Database;
 
@@ -9,17 +6,14 @@ namespace zenvoVik.Json
     /// <summary>
     /// 施工パッケージ T3 データ (dat\DSPT3.json)
     /// </summary>
-    internal class T3
+    internal class T3 : Base<zenvoVik.Data.T3>
     {
-        public List<zenvoVik.Data.T3> dataList { get; set; } = new List<zenvoVik.Data.T3>();
-
         /// <summary>
         /// 指定した名前の .json を読み込み、単価データベースから単価を取得する
         /// </summary>
-        public void Load(string fileName)
+        public override void Load(string fileName)
         {
-            string json = File.ReadAllText(Path.ChangeExtension(fileName, ".json"));
-            dataList = JsonSerializer.Deserialize<T3>(json).dataList;
+            base.Load(fileName);
 
             try
             {
