@@ -30,7 +30,7 @@ namespace zenvoVik.Library_Quasatia.LicenseAuth
         public static bool isLicenseEmpty()
         {
             string path = Path.Combine(Common.CurrentDirectory, LICENSE_INI_PATH);
-            return !File.Exists(path) || File.ReadAllText(path).Trim().Length == 0;
+            return File.ReadAllText(path).Trim().Length == 0;
         }
     }
 }
