@@ -454,7 +454,7 @@ namespace zenvoVik
             this.Controls.Add(this.webBrowser);
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "処分場判定ツールPro";
+            this.Text = "zenvoVik";
             this.Load += new System.EventHandler(this.MainForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewResult)).EndInit();
             this.groupBoxMethod.ResumeLayout(false);

@@ -62,7 +62,7 @@ namespace zenvoVik.Tests
             });
 
             Assert.Equal(new[] { Prompt }, shown);
-            Assert.StartsWith("処分場判定ツールProの", prompt);
+            Assert.StartsWith("zenvoVikの", prompt);
             Assert.Equal(mainForms, Application.OpenForms.OfType<MainForm>().Count());
             Assert.False(File.Exists(LicenseIni));
         }
@@ -71,7 +71,7 @@ namespace zenvoVik.Tests
         public void SecondStartOnlyShowsItsMessage()
         {
             // the product name as the program sees it names the mutex
-            string product = typeof(MainForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+            string product = Ui.Product;
             using (var held = new ManualResetEvent(false))
             using (var release = new ManualResetEvent(false))
             {
@@ -89,7 +89,9 @@ namespace zenvoVik.Tests
                 held.WaitOne();
                 try
                 {
-                    Assert.Equal(new[] { product + "|現在起動している処分場判定ツールProを終了してください。" }, Ui.Answer(RunMain));
+                    string shown = Ui.Answer(RunMain).Single();
+                    Assert.StartsWith(product + "|現在起動している", shown);
+                    Assert.EndsWith("を終了してください。", shown);
                 }
                 finally
                 {
@@ -140,7 +142,7 @@ namespace zenvoVik.Tests
 
                 var shown = new List<string>();
                 MainForm form = Ui.ShowMainForm(shown);
-                Assert.Equal(new[] { "処分場判定ツールPro|次のリソースファイルを認証できませんでした。\r\n\r\nDR01.dat\r\n" }, shown);
+                Assert.Equal(new[] { Ui.Product + "|次のリソースファイルを認証できませんでした。\r\n\r\nDR01.dat\r\n" }, shown);
                 Assert.True(form.IsDisposed);
             }
             finally

@@ -118,7 +118,7 @@ namespace zenvoVik.Tests
                 Ui.Find<TextBox>(form, "textBoxX").Text = "";
                 List<string> shown = Ui.Answer(() => Ui.Find<Button>(form, "buttonCalc").PerformClick());
 
-                Assert.Equal(new[] { "処分場判定ツールPro|X座標とY座標を数値で入力してください。" }, shown);
+                Assert.Equal(new[] { Ui.Product + "|X座標とY座標を数値で入力してください。" }, shown);
                 Assert.Empty(Ui.Rows(form));
             }
         }

@@ -13,6 +13,9 @@ namespace zenvoVik.Tests
     /// </summary>
     internal static class Ui
     {
+        /// <summary>The program's product name, as it reads it for the mutex and the captions.</summary>
+        public static readonly string Product = typeof(MainForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+
         /// <summary>
         /// Runs action; every modal dialog it opens is recorded as "caption|message", handed to
         /// answer (when given and the dialog is not a message box) and otherwise closed.
