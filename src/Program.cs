@@ -42,6 +42,7 @@ namespace zenvoVik
                     return;
                 }
                 Application.Run(new MainForm());
+                GC.KeepAlive(mutex);
             }
         }
     }

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using Xunit;
+using zenvoVik.Library_Quasatia.LMath;
+using zenvoVik.Library_Quasatia.TelralixCommonSource;
 using zenvoVik.Source;
 using static zenvoVik.Header.ComboBoxEnum;
 
@@ -90,6 +92,32 @@ namespace zenvoVik.Tests
             List<CDisplayCalcResultData> ascon = Bugakari(TSyobunHimoku.shAscon, TUnpanSyubetsu.usRomenSessaku, false);
             Assert.Equal(1305, Site(ascon, "東部アスコン再生").GetUnpanhi());
             Assert.DoesNotContain(ascon, a => a.GetKikaku() == "東部再生工場");
+        }
+
+        [Fact]
+        public void HandSyobunhiStaysWhenTheSameSyobunHimokuIsCalculatedAgain()
+        {
+            var manager = new COutputDataManager();
+            manager.Preparation(0, false, TSyobunHimoku.shTekkin, TUnpanSyubetsu.us10tDT);
+            Site(Result(manager), "中央リサイクルセンター").SetHandSyobunhi(5000);
+
+            manager.Preparation(0, true, TSyobunHimoku.shTekkin, TUnpanSyubetsu.us10tDT);
+            CDisplayCalcResultData site = Site(Result(manager), "中央リサイクルセンター");
+            Assert.Equal(5000, site.GetFixedSyobunhi());
+            Assert.Equal(1522 + 5000, site.GetSum());
+        }
+
+        [Fact]
+        public void RoundingKeepsTheSignOfNegativesAndTheSignificantDigitsOfRoundDownE()
+        {
+            Assert.Equal(-1, LMath.Round(-0.6, 0));
+            var custom = new CRound();
+            custom.setType(CRoundEnum.TRoundType.rtCUSTOM);
+            custom.setDigit(1);
+            Assert.Equal(-1, custom.round(-0.6));
+
+            Assert.Equal(123.4, LMath.RoundDownE(123.456, 4), 6);
+            Assert.Equal(-123.5, LMath.RoundDownE(-123.456, 4), 6);
         }
 
         [Fact]

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using zenvoVik.Data;
+using zenvoVik.Source;
 
 namespace zenvoVik.Tests
 {
@@ -63,6 +65,22 @@ namespace zenvoVik.Tests
             finally
             {
                 File.Delete("運搬費計算.txt");
+            }
+        }
+
+        [Fact]
+        public void JokenPanelGivesTheLatestChoiceWhenItHasNoDeeperLevel()
+        {
+            var deep = new T1 { J_nameList = { "種類", "区分" }, J_dataList = { "深い", "下" } };
+            var flat = new T1 { J_nameList = { "種類" }, J_dataList = { "浅い" } };
+            using (var panel = new FlowLayoutPanel())
+            {
+                var joken = new JokenPanel(panel, "", new List<T1> { deep, flat }, 0);
+                var combo = panel.Controls.OfType<ComboBox>().Single();
+                combo.SelectedItem = "深い";
+                combo.SelectedItem = "浅い";
+
+                Assert.Same(flat, joken.GetList().Single());
             }
         }
 

@@ -11,7 +11,7 @@ namespace zenvoVik.Csv
 
             for (int i = 0; i < lists.Count; i++)
             {
-                if (lists[i] != string.Empty && lists[i].TrimStart().ToString().ToCharArray()[0] == '\"')
+                if (lists[i].Trim() != string.Empty && lists[i].TrimStart().ToString().ToCharArray()[0] == '\"')
                 {
                     while (lists[i].TrimEnd().ToString().ToCharArray()[lists[i].TrimEnd().ToString().Length - 1] != '\"')
                     {

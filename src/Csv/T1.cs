@@ -176,11 +176,15 @@ namespace zenvoVik.Csv
                 {
                     var text = sr.ReadLine();
 
+                    // 改行を含むセルは次の行と続けて読む
+                    while (text.Split('\"').Length % 2 == 0 && !sr.EndOfStream) text += "\n" + sr.ReadLine();
                     var values = text.Split(',');
 
                     var groups = new List<string>();
 
                     getColList(values, groups);
+                    // 空行や列の足りない行は読まない
+                    if (groups.Count <= (int)T1_Col.Z10_SP_code) continue;
 
                     var sekouPackage = new zenvoVik.Data.T1();
 

@@ -47,6 +47,8 @@ namespace zenvoVik.Csv
                     }
 
 
+                    // 改行を含むセルは次の行と続けて読む
+                    while (text.Split('\"').Length % 2 == 0 && !sr.EndOfStream) text += "\n" + sr.ReadLine();
                     var values = text.Split(',');
 
                     var lists = new List<string>();
@@ -54,7 +56,7 @@ namespace zenvoVik.Csv
 
                     for (int i = 0; i < lists.Count; i++)
                     {
-                        if (lists[i] != string.Empty && lists[i].TrimStart().ToString().ToCharArray()[0] == '\"')
+                        if (lists[i].Trim() != string.Empty && lists[i].TrimStart().ToString().ToCharArray()[0] == '\"')
                         {
                             while (lists[i].TrimEnd().ToString().ToCharArray()[lists[i].TrimEnd().ToString().Length - 1] != '\"')
                             {
@@ -66,6 +68,9 @@ namespace zenvoVik.Csv
 
                         lists[i] = lists[i].Trim('\"');
                     }
+
+                    // 空行や列の足りない行は読まない
+                    if (lists.Count <= (int)Col.Yuukouketa) continue;
 
                     var t2 = new Data.T2();
                     

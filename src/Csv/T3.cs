@@ -43,10 +43,14 @@ namespace zenvoVik.Csv
                     }
 
 
+                    // 改行を含むセルは次の行と続けて読む
+                    while (text.Split('\"').Length % 2 == 0 && !sr.EndOfStream) text += "\n" + sr.ReadLine();
                     var values = text.Split(',');
 
                     var lists = new List<string>();
                     getColList(values, lists);
+                    // 空行や列の足りない行は読まない
+                    if (lists.Count <= (int)Col.DataCode) continue;
 
                     var t3 = new zenvoVik.Data.T3();
                     setData(lists, t3);

@@ -49,6 +49,9 @@ namespace zenvoVik.Csv
                         if(text == "<Data>")
                         {
                             dataStart = true;
+                            //次の2行は見出しなので飛ばす
+                            sr.ReadLine();
+                            sr.ReadLine();
                             index+= 2;
                         }
                         else
@@ -58,10 +61,14 @@ namespace zenvoVik.Csv
                     }
 
 
+                    // 改行を含むセルは次の行と続けて読む
+                    while (text.Split('\"').Length % 2 == 0 && !sr.EndOfStream) text += "\n" + sr.ReadLine();
                     var values = text.Split(',');
 
                     var lists = new List<string>();
                     getColList(values, lists);
+                    // 空行や列の足りない行は読まない
+                    if (lists.Count <= (int)Col.Tanka) continue;
 
                     var tanka = new Data.Tanka();
                     setData(lists, tanka);

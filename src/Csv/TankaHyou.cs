@@ -54,10 +54,14 @@ namespace zenvoVik.Csv
                     }
                     else
                     {
+                        // 改行を含むセルは次の行と続けて読む
+                        while (items.Split('\"').Length % 2 == 0 && !reader.EndOfStream) items += "\n" + reader.ReadLine();
                         var txtList = items.Split(',');
                         List<string> lists = new List<string>();
 
                         getColList(txtList, lists);
+                        // 空行や列の足りない行は読まない
+                        if (lists.Count <= (int)Col.Tanka) continue;
                         var data = new Data.Tanka();
                         setData(lists, data);
                         temp.Add(data);

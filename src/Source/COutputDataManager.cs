@@ -198,7 +198,7 @@ namespace zenvoVik.Source
             }
             else
             {
-				_SyobunjoListChange = true;
+				_SyobunjoListChange = false;
 			}
 		}
 

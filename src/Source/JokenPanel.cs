@@ -54,6 +54,7 @@ namespace zenvoVik.Source
                 maxWidth = (int)Math.Max(maxWidth, g.MeasureString(key.Key, comboBox.Font).Width);
             }
 
+            g.Dispose();
             comboBox.DropDownWidth = maxWidth + 25;
 
             _parentPanel.Controls.Add(comboBox);
@@ -79,6 +80,7 @@ namespace zenvoVik.Source
             {
                 _parentPanel.Controls.Remove(_childPanel);
                 _childPanel.Dispose();
+                _childPanel = null;
             }
 
             if (find.First().J_dataList.Count - 1 > _level)

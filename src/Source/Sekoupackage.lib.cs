@@ -309,7 +309,7 @@ namespace zenvoVik.Source
             DistanceList_.Add(splits[DISTANCE_POS]);
             StandardTankaList_.Add(splits[STANDARD_TANKA_POS]);
 
-            while (!string.IsNullOrEmpty(ResourceFileList_[row]))
+            while (row < ResourceFileList_.Length && !string.IsNullOrEmpty(ResourceFileList_[row]))
             {
                 splits = ResourceFileList_[row++].Split(',');
 

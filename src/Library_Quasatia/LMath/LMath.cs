@@ -136,11 +136,11 @@ namespace zenvoVik.Library_Quasatia.LMath
             {
                 if (value < 0) //符号ビット分
                 {
-                    return RoundDown(value, valid_digit - idx + 2);
+                    return RoundDown(value, valid_digit - idx + 1);
                 }
                 else
                 {
-                    return RoundDown(value, valid_digit - idx + 1);
+                    return RoundDown(value, valid_digit - idx);
                 }
             }
             else

@@ -11,13 +11,13 @@ namespace zenvoVik.Library_Quasatia.LString
     internal class LString
     {
         private const int LCMAP_HALFWIDTH = 4194304;
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         private static extern int LCMapStringW
         (
            int Locale,
            uint dwMapFlags,
            [MarshalAs(UnmanagedType.LPWStr)] string lpSrcStr,
-           int cchSrc, [MarshalAs(UnmanagedType.LPWStr)] string lpDestStr,
+           int cchSrc, [Out] char[] lpDestStr,
            int cchDest
         );
 
@@ -29,13 +29,14 @@ namespace zenvoVik.Library_Quasatia.LString
         public static string WcsToMbs(string str)
         {
             CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-            // A buffer of spaces as long as the input is passed as the destination, and
-            // LCMapStringW writes the mapped characters into it using the current culture's LCID.
-            System.String convertStr = new System.String(' ', str.Length);
+            // A buffer twice as long as the input (a voiced kana becomes two half-width characters)
+            // is passed as the destination, and LCMapStringW writes the mapped characters into it
+            // using the current culture's LCID and returns how many it wrote.
+            char[] convertStr = new char[str.Length * 2];
 
-            LCMapStringW(culture.LCID, LCMAP_HALFWIDTH, str, str.Length, convertStr, convertStr.Length);
+            int length = LCMapStringW(culture.LCID, LCMAP_HALFWIDTH, str, str.Length, convertStr, convertStr.Length);
 
-            return convertStr;
+            return new System.String(convertStr, 0, length);
         }
 
         //==============================================================================

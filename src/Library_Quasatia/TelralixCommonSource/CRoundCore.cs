@@ -380,7 +380,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
                     //四捨五入
                     if (System.Math.Abs(a) >= 0.5)
                     {
-                        if (int_part >= 0.0)
+                        if (num >= 0.0)
                         {
                             int_part += 1.0;
                         }
@@ -396,7 +396,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
                     // gives 0.5, while threshold 6 would need 0.7, so 2.65 would stay 2.
                     if (System.Math.Abs(a) >= ((threshold + 1.0) / 10.0))
                     {
-                        if (int_part >= 0.0)
+                        if (num >= 0.0)
                         {
                             int_part += 1.0;
                         }
