@@ -40,7 +40,7 @@ namespace zenvoVik.Source
             string path = Path.Combine(Common.CurrentDirectory, "dat\\");
             CMemIniFile mem_ini_file = new CMemIniFile(Path.Combine(path, "SPHimoku_RowSource.ini"));
 
-            mem_ini_file.ReadSection("処分費目", out SPHimokuList_);
+            mem_ini_file.ReadSection(IniFileDef.SEC_HIMOKU, out SPHimokuList_);
         }
 
         /// <summary>

@@ -67,9 +67,9 @@ namespace zenvoVik.Source
 
             CIni ini = new CIni(Path.Combine(path, "SPSyubetsu_RowSource.ini"));
 
-            ini.load("鉄筋ｺﾝｸﾘｰﾄ殻", out TekkinList_, '=');
-            ini.load("無筋ｺﾝｸﾘｰﾄ殻", out MukinList_, '=');
-            ini.load("ｱｽﾌｧﾙﾄ殻", out AsconList_, '=');
+            ini.load(IniFileDef.SEC_SPTEKKINCON, out TekkinList_, '=');
+            ini.load(IniFileDef.SEC_SPMUKINCON, out MukinList_, '=');
+            ini.load(IniFileDef.SEC_SPASCON, out AsconList_, '=');
 
             SetComboBoxItems(ComboBoxEnum.TSPSyobunHimoku.spshTekkin);
         }

@@ -82,10 +82,10 @@ namespace zenvoVik.Source
 
             CIni ini = new CIni(Path.Combine(path, "SPTsumikomiKubun_RowSource.ini"));
 
-            ini.load("ｺﾝｸﾘｰﾄ(無筋･鉄筋)構造物とりこわし", out ConcreteList_, '=');
-            ini.load("吹付法面取壊し(ﾓﾙﾀﾙ)", out MortarList_, '=');
-            ini.load("舗装版破砕", out HosoubanList_, '=');
-            ini.load("舗装版破砕積込み(電線共同溝)", out DensenList_, '=');
+            ini.load(IniFileDef.SEC_SPCON, out ConcreteList_, '=');
+            ini.load(IniFileDef.SEC_SPMORTAR, out MortarList_, '=');
+            ini.load(IniFileDef.SEC_HOSOUBAN, out HosoubanList_, '=');
+            ini.load(IniFileDef.SEC_DENSEN, out DensenList_, '=');
 
             SetComboBoxItems(ComboBoxEnum.TSPSyobunHimoku.spshTekkin, ComboBoxEnum.TSPGaraHassei.spghConcreteOrHosoban);
         }

@@ -282,7 +282,7 @@ namespace zenvoVik.Source
             CMemIniFile mem_ini_file = new CMemIniFile(Path.Combine(path, "SyobunjoKikakuSource.ini"));
             
             List<string> list = new List<string>();
-            mem_ini_file.ReadSection("処分費目", out list);
+            mem_ini_file.ReadSection(IniFileDef.SEC_HIMOKU, out list);
 
             SyobunHimoku_ = list[syobun_himoku_index];
         }

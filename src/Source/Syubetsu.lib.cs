@@ -66,9 +66,9 @@ namespace zenvoVik.Source
 
             CMemIniFile mem_ini_file = new CMemIniFile(Path.Combine(path, "Syubetsu_RowSource.ini"));
 
-            mem_ini_file.ReadSection("鉄筋ｺﾝｸﾘｰﾄ塊", out TekkinList_);
-            mem_ini_file.ReadSection("無筋ｺﾝｸﾘｰﾄ塊", out MukinList_);
-            mem_ini_file.ReadSection("ｱｽｺﾝ塊", out AsconList_);
+            mem_ini_file.ReadSection(IniFileDef.SEC_TEKKINCON, out TekkinList_);
+            mem_ini_file.ReadSection(IniFileDef.SEC_MUKINCON, out MukinList_);
+            mem_ini_file.ReadSection(IniFileDef.SEC_ASCON, out AsconList_);
 
             SetComboBoxItems(ComboBoxEnum.TSyobunHimoku.shTekkin);
         }
