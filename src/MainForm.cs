@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using zenvoVik.Header;
 using zenvoVik.Source;
 using static zenvoVik.Header.ComboBoxEnum;
 
@@ -154,7 +155,7 @@ namespace zenvoVik
         #region "地図"
         private void buttonHome_Click(object sender, EventArgs e)
         {
-            OpenURL(CWebDataDefFactory.create().get_param("URL", "home"));
+            OpenURL(CWebDataDefFactory.create().get_param(WebDataDef_Section.URL, WebDataDef_Param.URL_HOME));
         }
 
         private void buttonBack_Click(object sender, EventArgs e)

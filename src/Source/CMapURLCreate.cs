@@ -1,6 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using zenvoVik.Header;
 
 namespace zenvoVik.Source
 {
@@ -53,12 +54,12 @@ namespace zenvoVik.Source
 			// 国土地理院指定URLは、webdat.ini セクション[GIS_tiliin]のアクセス文字列を含む
 			// CyberJapanのURLを作成
 
-			if (web_def.is_include_section_all_param("GIS_tiliin", source_url))
+			if (web_def.is_include_section_all_param(WebDataDef_Section.GIS_TILIIN, source_url))
 			{
 				return CreateCyberJapanURL(source_url);
 			}
 			// Mie Click Mapsを表示、作成する
-			else if (web_def.is_include_section_all_param("GIS_MieClickMaps", source_url))
+			else if (web_def.is_include_section_all_param(WebDataDef_Section.GIS_MIECLICKMAPS, source_url))
 				{
 				return CreateMieClickMapsURL(source_url);
 			}
@@ -94,8 +95,8 @@ namespace zenvoVik.Source
         public string GetAPI_URL(string lat, string lng)
 		{
 			CWebDataDef web_def = CWebDataDefFactory.create();
-			return web_def.get_param("CyberJapanLat_set_api_lat_lon", "left") + lat +
-					web_def.get_param("CyberJapanLat_set_api_lat_lon", "center") + lng + web_def.get_param("CyberJapanLat_set_api_lat_lon", "right");
+			return web_def.get_param(WebDataDef_Section.CYBERJAPANLAT_SET_API_LAT_LON, "left") + lat +
+					web_def.get_param(WebDataDef_Section.CYBERJAPANLAT_SET_API_LAT_LON, "center") + lng + web_def.get_param(WebDataDef_Section.CYBERJAPANLAT_SET_API_LAT_LON, "right");
 		}
 		#endregion
 
@@ -122,7 +123,7 @@ namespace zenvoVik.Source
 			else
 			{
 				// デフォルトのURLにする
-				return CWebDataDefFactory.create().get_param("URL", "MieClickMaps");
+				return CWebDataDefFactory.create().get_param(WebDataDef_Section.URL, WebDataDef_Param.URL_MIECLICKMAPS);
 			}
 		}
 
@@ -169,11 +170,11 @@ namespace zenvoVik.Source
 		{
 			wurl = "";
 			CWebDataDef web_def = CWebDataDefFactory.create();
-			wurl = web_def.get_param("CyberJapanLat_set_lat_lon", "left");
+			wurl = web_def.get_param(WebDataDef_Section.CYBERJAPANLAT_SET_LAT_LON, "left");
 			wurl += lat;
-			wurl += web_def.get_param("CyberJapanLat_set_lat_lon", "center");
+			wurl += web_def.get_param(WebDataDef_Section.CYBERJAPANLAT_SET_LAT_LON, "center");
 			wurl += lon;
-			wurl += web_def.get_param("CyberJapanLat_set_lat_lon", "right");
+			wurl += web_def.get_param(WebDataDef_Section.CYBERJAPANLAT_SET_LAT_LON, "right");
 		}
 
 		// Mie Click MapsのURL作成の為の定型文(Lat,Lon)
@@ -181,11 +182,11 @@ namespace zenvoVik.Source
 		{
 			wurl = "";
 			CWebDataDef web_def = CWebDataDefFactory.create();
-			wurl = web_def.get_param("MieClickMaps_set_lat_lon", "left");
+			wurl = web_def.get_param(WebDataDef_Section.MIECLICKMAPS_SET_LAT_LON, WebDataDef_Param.MIECLICKMAPS_SET_LAT_LON_LEFT);
 			wurl += lat;
-			wurl += web_def.get_param("MieClickMaps_set_lat_lon", "center");
+			wurl += web_def.get_param(WebDataDef_Section.MIECLICKMAPS_SET_LAT_LON, WebDataDef_Param.MIECLICKMAPS_SET_LAT_LON_CENTER);
 			wurl += lon;
-			wurl += web_def.get_param("MieClickMaps_set_lat_lon", "right");
+			wurl += web_def.get_param(WebDataDef_Section.MIECLICKMAPS_SET_LAT_LON, WebDataDef_Param.MIECLICKMAPS_SET_LAT_LON_RIGHT);
 		}
 
 		// Mie Click MapsのURL作成の為の定型文
@@ -200,11 +201,11 @@ namespace zenvoVik.Source
 				, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			CWebDataDef web_def = CWebDataDefFactory.create();
-			wurl = web_def.get_param("MieClickMaps_set_x_y", "left");
+			wurl = web_def.get_param(WebDataDef_Section.MIECLICKMAPS_SET_X_Y, WebDataDef_Param.MIECLICKMAPS_SET_X_Y_LEFT);
 			wurl += x;
-			wurl += web_def.get_param("MieClickMaps_set_x_y", "center");
+			wurl += web_def.get_param(WebDataDef_Section.MIECLICKMAPS_SET_X_Y, WebDataDef_Param.MIECLICKMAPS_SET_X_Y_CENTER);
 			wurl += y;
-			wurl += web_def.get_param("MieClickMaps_set_x_y", "right");
+			wurl += web_def.get_param(WebDataDef_Section.MIECLICKMAPS_SET_X_Y, WebDataDef_Param.MIECLICKMAPS_SET_X_Y_RIGHT);
 		}
 
 		// 作成モードに応じてCyberJapanまたはMie Click MapsのURL作成を実施する
