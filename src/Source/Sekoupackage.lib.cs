@@ -10,7 +10,6 @@ using zenvoVik.Library_Quasatia.FileOperate;
 using zenvoVik.Library_Quasatia.CommonSource;
 using zenvoVik.Library_Quasatia.IniFiles;
 using zenvoVik.Library_Quasatia.TelralixCommonSource;
-using zenvoVik.Source;
 using zenvoVik.Data;
 
 
@@ -137,8 +136,7 @@ namespace zenvoVik.Source
             }
             if (i == ResourceFileList_.Length)
             {
-                string message = null;
-                message = "施工パッケージのデータから情報の取得に失敗しました。\r\n"
+                string message = "施工パッケージのデータから情報の取得に失敗しました。\r\n"
                           + "\r\n"
                           + "単語1: " + condition1 + "\r\n"
                           + "単語2: " + condition2 + "\r\n"
@@ -168,8 +166,7 @@ namespace zenvoVik.Source
             }
             if( i == ResourceFileList_.Length )
             {
-                string message = null;
-                message = "施工パッケージのデータから情報の取得に失敗しました。\r\n"
+                string message = "施工パッケージのデータから情報の取得に失敗しました。\r\n"
                           + "\r\n"
                           + "単語1: " + condition1 + "\r\n"
                           + "単語2: " + condition2 + "\r\n"
@@ -199,8 +196,7 @@ namespace zenvoVik.Source
             }
             if (i == ResourceFileList_.Length)
             {
-                string message = null;
-                message = "施工パッケージのデータから情報の取得に失敗しました。\r\n"
+                string message = "施工パッケージのデータから情報の取得に失敗しました。\r\n"
                           + "\r\n"
                           + "単語1: " + condition1 + "\r\n"
                           + "単語2: " + condition2 + "\r\n"
@@ -289,10 +285,10 @@ namespace zenvoVik.Source
             splits = ResourceFileList_[row++].Split(',');
             DTTankaIndex_ = (DumpTruckEnum.TDumpTruck)int.Parse(splits[2]); // dtプルダウンのインデックス。0なら１０ｔ
 
-            Kr_ = double.Parse(splits[6]);
-            K1r_ = double.Parse(splits[7]);
-            Rr_ = double.Parse(splits[8]);
-            R1r_ = double.Parse(splits[9]);
+            Kr_ = double.Parse(splits[KR_POS]);
+            K1r_ = double.Parse(splits[K1R_POS]);
+            Rr_ = double.Parse(splits[RR_POS]);
+            R1r_ = double.Parse(splits[R1R_POS]);
             Zr_ = double.Parse(splits[ZR_POS]);
             Z1r_ = double.Parse(splits[Z1R_POS]);
             K1t_ = double.Parse(splits[K1T_POS]);
@@ -411,7 +407,7 @@ namespace zenvoVik.Source
             }
 
             // 計算過程の結果を、計算ログにセットしておく
-            Service.Instance.cCalcUnpanhiLog.Add((int)unpanhi, standardTanka, 
+            Service.Instance.cCalcUnpanhiLog.Add(unpanhi, standardTanka, 
                 DTTanka_, K1t_, Kr_, K1r_, DriverTanka_, R1t_, Rr_, R1r_, 
                 KeiyuTanka_, Z1t_, Zr_, Z1r_);
 
