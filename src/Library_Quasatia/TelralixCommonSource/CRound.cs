@@ -213,7 +213,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
             // go to B; larger ones go to A. The first check keeps Math.Log10 away from zero. With
             // ExPosition_ 2, 50 (log 1.70) uses B and 150 (log 2.18) uses A.
             double num = Math.Abs(val);
-            if(num < 1E-10)
+            if(num < RoundFunctions.EPS)
             {
                 ret = RoundB_.round(val);
             }

@@ -193,9 +193,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
             // Digit 2: iTmp1 3, iShift -1, 12.3456 rounds half-up to 12, giving 120. 0.00456 with
             // Digit 2: iTmp1 0, iTmp2 2, iShift 4, 45.6 becomes 46, giving 0.0046.
             double numAbs = Math.Abs(num);
-            double
-                mod1
-            ;
+            double mod1;
             double decPart = RoundFunctions.mod(numAbs, out mod1);
 
             int iTmp1, iTmp2;
@@ -311,9 +309,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
             // values go through roundDigit. With Digit 3, 123.7 gives 123, and 12345.6 with
             // half-up gives 12300.
             bool bMinus = num < 0.0;
-            double
-                mod1
-            ;
+            double mod1;
             double src = System.Math.Abs(num);
             RoundFunctions.mod(src, out mod1);
             int len;
@@ -325,7 +321,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
             }
             else
             {
-                len = (int)System.Math.Log10((double)mod1) + 1;
+                len = (int)System.Math.Log10(mod1) + 1;
             }
 
             if (len <= getDigit())
@@ -415,7 +411,7 @@ namespace zenvoVik.Library_Quasatia.TelralixCommonSource
                         if (System.Math.Abs(a) > 0.0) int_part--;
                     }
                     break;
-            };
+            }
             return int_part;
         }
     }
