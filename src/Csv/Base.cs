@@ -11,9 +11,9 @@ namespace zenvoVik.Csv
 
             for (int i = 0; i < lists.Count; i++)
             {
-                if (lists[i].Trim() != string.Empty && lists[i].TrimStart().ToString().ToCharArray()[0] == '\"')
+                if (lists[i].Trim() != string.Empty && lists[i].TrimStart()[0] == '\"')
                 {
-                    while (lists[i].TrimEnd().ToString().ToCharArray()[lists[i].TrimEnd().ToString().Length - 1] != '\"')
+                    while (lists[i].TrimEnd()[lists[i].TrimEnd().Length - 1] != '\"')
                     {
                         lists[i] += "," + lists[i + 1];
                         lists.RemoveAt(i + 1);
