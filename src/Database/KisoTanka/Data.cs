@@ -31,7 +31,7 @@ namespace zenvoVik.Database.KisoTanka
         {
             try
             {
-                string query = $"select * from KisoTankaDatas where DataCode = @dataCode";
+                string query = "select * from KisoTankaDatas where DataCode = @dataCode";
 
                 var result = connection.Query<Data>(query, new { dataCode = dataCode }, transaction).ToList();
                 if(result.Count == 0) return null;

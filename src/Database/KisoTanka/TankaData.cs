@@ -41,13 +41,13 @@ namespace zenvoVik.Database.KisoTanka
 
         public static List<TankaData> Find(FirebirdSql.Data.FirebirdClient.FbConnection connection, FirebirdSql.Data.FirebirdClient.FbTransaction transaction, in string dataCode)
         {
-            var tankaLis = new List<TankaData>();
+            var tankaList = new List<TankaData>();
 
             try
             {
-                string query = $"select * from Tanka where DataCode = @dataCode";
+                string query = "select * from Tanka where DataCode = @dataCode";
 
-                tankaLis = connection.Query<TankaData>(query, new { dataCode = dataCode }, transaction).ToList();
+                tankaList = connection.Query<TankaData>(query, new { dataCode = dataCode }, transaction).ToList();
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException ex)
             {
@@ -55,7 +55,7 @@ namespace zenvoVik.Database.KisoTanka
                 System.Windows.Forms.MessageBox.Show(ex.Message, "sqlエラー");
             }
 
-            return tankaLis;
+            return tankaList;
         }
     }
 }

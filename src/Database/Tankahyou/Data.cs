@@ -71,7 +71,7 @@ namespace zenvoVik.Database.Tankahyou
         {
             try
             {
-                string query = $"select * from TankahyouDatas where DataCode = @dataCode";
+                string query = "select * from TankahyouDatas where DataCode = @dataCode";
 
                 var result = connection.Query<Data>(query, new { dataCode = dataCode }, transaction).ToList();
                 if(result.Count == 0) return null;

@@ -39,13 +39,13 @@ namespace zenvoVik.Database.Tankahyou
         public string Notes { get; set; } = string.Empty;
         public static List<Sheet> Find(FirebirdSql.Data.FirebirdClient.FbConnection connection, FirebirdSql.Data.FirebirdClient.FbTransaction transaction, in string dataCode, ItemList itemList)
         {
-            var sheetLis = new List<Sheet>();
+            var sheetList = new List<Sheet>();
             try
             {
-                string query = $"select * from Sheets where DataCode = @dataCode";
+                string query = "select * from Sheets where DataCode = @dataCode";
                                         
-                sheetLis = connection.Query<Sheet>(query, new {  dataCode = dataCode}, transaction).ToList();
-                foreach (var sheet in sheetLis)
+                sheetList = connection.Query<Sheet>(query, new {  dataCode = dataCode}, transaction).ToList();
+                foreach (var sheet in sheetList)
                     sheet.Tanka = itemList.GetTanka(sheet.RefDataCode);
             }
             catch (FirebirdSql.Data.FirebirdClient.FbException ex)
@@ -54,7 +54,7 @@ namespace zenvoVik.Database.Tankahyou
                 System.Windows.Forms.MessageBox.Show(ex.Message, "sqlエラー");
             }    
 
-            return sheetLis;
+            return sheetList;
         }
     }
 }
