@@ -8,7 +8,7 @@ using zenvoVik.Library_Quasatia.FileOperate;
 namespace zenvoVik.Source
 {
     /// <summary>
-    /// 運搬費計算情報の部下割情報保持データ
+    /// 運搬費計算情報の歩掛情報保持データ
     /// </summary>
     internal class CBugakariData
     {
@@ -113,8 +113,7 @@ namespace zenvoVik.Source
             string no_path_dbpath = LFileOperate.FindFileContain("DB01", path);
             var ini = new CMemIniFile(Path.Combine(path, no_path_dbpath));
 
-            var strList = new List<string>();
-            ini.ReadSection(sec_name, out strList);
+            ini.ReadSection(sec_name, out List<string> strList);
 
             for (int i = 0; i < strList.Count; i++)
             {
@@ -145,7 +144,7 @@ namespace zenvoVik.Source
     }
 
     /// <summary>
-    /// 運搬費計算情報の部下割情報保持クラス
+    /// 運搬費計算情報の歩掛情報保持クラス
     /// </summary>
     internal class CBugakariList
     {

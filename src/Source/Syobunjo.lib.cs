@@ -281,8 +281,7 @@ namespace zenvoVik.Source
             string path = Path.Combine(Common.CurrentDirectory, "dat\\");
             CMemIniFile mem_ini_file = new CMemIniFile(Path.Combine(path, "SyobunjoKikakuSource.ini"));
             
-            List<string> list = new List<string>();
-            mem_ini_file.ReadSection(IniFileDef.SEC_HIMOKU, out list);
+            mem_ini_file.ReadSection(IniFileDef.SEC_HIMOKU, out List<string> list);
 
             SyobunHimoku_ = list[syobun_himoku_index];
         }
