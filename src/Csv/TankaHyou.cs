@@ -41,8 +41,8 @@ namespace zenvoVik.Csv
                         {
                             isRead = true;
                             //次はReadするので飛ばしておき（固定）
-                            var txt1 = reader.ReadLine();
-                            var txt2 = reader.ReadLine();
+                            reader.ReadLine();
+                            reader.ReadLine();
                             rowIndex += 2;
                         }
                         else
