@@ -9,7 +9,7 @@ using zenvoVik.Source;
 namespace zenvoVik.Tests
 {
     /// <summary>
-    /// The main window's jobs, pressed as a user would, behind the licence gate.
+    /// The main window's calculations, sorting and map, used as a user would, behind the licence gate.
     /// </summary>
     public class MainFormTests
     {
